@@ -106,10 +106,10 @@ public class PlayerControler : MonoBehaviour
 
         if(touched()){
 
-            // Jump only near the floor, at zero vertical velocity, and before winning.
+            // Jump only near the floor, barely moving vertically, and before winning.
             if(transform.position.y > 0.45f && transform.position.y < 2.55f){
 
-                if(rb.velocity.y == 0 && count < 12){
+                if(System.Math.Abs(rb.velocity.y) < 0.01f && count < 12){
 
                     jumping = 1;
 

@@ -18,6 +18,7 @@ public class GameTests
     public void OnlyAHeldTouchJumpsAndOnlyFromTheFloor()
     {
         Assert.EndsWith("jump 0", s.Run(1, 0, 0, "Began"));
+        s.rb.velocity.y = 1e-4f;
         Assert.EndsWith("jump 1", s.Run(5, 0, 0, "Stationary"));
         Assert.True(s.ball.transform.position.y > 1);
     }
