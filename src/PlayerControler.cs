@@ -102,7 +102,7 @@ public class PlayerControler : MonoBehaviour
 
         float moveVertical = Input.acceleration.y * 2;
 
-        short jumping;
+        int jumping;
 
         if(touched()){
 
